@@ -308,9 +308,10 @@ namespace UXSharedResources
         /// </summary>
         private void OnAdvancedContentExpanderExpandedEvent(object sender, RoutedEventArgs e)
         {
+            // Expanded bubbles, so the source check skips expanders nested in the advanced content.
             // The IsExpanded check skips scrolling if the expander was collapsed again before this
             // handler ran.
-            if (advancedContentExpander is not null && advancedContentExpander.IsExpanded)
+            if (advancedContentExpander is not null && e.OriginalSource == advancedContentExpander && advancedContentExpander.IsExpanded)
                 advancedContentExpander.BringIntoView();
         }
     }

@@ -42,7 +42,8 @@ namespace UXSharedResources.Tests
         [Fact]
         public void AdvancedExpanderTemplateShowsCheckBoxAndDisablesContent() => OnSta(() =>
         {
-            AdvancedExpander expander = new() { HasCheckBox = true, IsContentEnabled = false };
+            Expander nested = new();
+            AdvancedExpander expander = new() { HasCheckBox = true, IsContentEnabled = false, AdvancedContent = nested };
             // As when it is loaded from markup, so its default style is looked up.
             expander.BeginInit();
             expander.EndInit();
@@ -51,6 +52,19 @@ namespace UXSharedResources.Tests
             Assert.IsType<Expander>(expander.Template.FindName("AdvancedContentExpander", expander));
             Assert.Equal(Visibility.Visible, ((CheckBox)expander.Template.FindName("HeaderCheckBox", expander)).Visibility);
             Assert.False(((UIElement)expander.Template.FindName("ContentPanel", expander)).IsEnabled);
+
+            // Expanding a nested expander leaves the open advanced section where it is, and
+            // expanding the advanced section brings it into view.
+            expander.IsContentEnabled = true;
+            expander.Measure(new Size(200, 200));
+            expander.Arrange(new Rect(0, 0, 200, 200));
+            object? broughtIntoView = null;
+            expander.RequestBringIntoView += (sender, e) => broughtIntoView = e.TargetObject;
+            nested.IsExpanded = true;
+            Assert.Null(broughtIntoView);
+            expander.IsExpanded = false;
+            expander.IsExpanded = true;
+            Assert.Same(expander.Template.FindName("AdvancedContentExpander", expander), broughtIntoView);
         });
 
         [Fact]
