@@ -16,11 +16,11 @@ namespace UXSharedResources.Converters
         /// <summary>
         /// One shared instance is enough because the converter holds no state.
         /// </summary>
-        private static readonly ContentToPathConverter value = new();
+        private static readonly ContentToPathConverter instance = new();
 
         public static ContentToPathConverter Value
         {
-            get => value;
+            get => instance;
         }
 
         /// <summary>
